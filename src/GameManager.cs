@@ -27,9 +27,9 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         // When pressed P it will toggle game pause on/off
-        if (Input.GetKeyDown(KeyCode.P))
+        if (Input.GetKeyDown(KeyCode.P) && !gameOverUI.gameObject.activeSelf)
         {
-            // Pause is toggled even after game over, which would set the time scale back to 1.
+            // Pause is not toggled over the game-over screen, so its cursor stays free.
             TogglePause();
         }
 

@@ -22,7 +22,7 @@ public class MouseLook : MonoBehaviour
 
     void RotateCamera()
     {
-        Vector2 mouseIncrem = new Vector2(Input.GetAxis("Mouse X") * sensitivity, Input.GetAxis("Mouse Y") * sensitivity);                 // The mouse increment effect the local rotation of the player and the camera
+        Vector2 mouseIncrem = new Vector2(Input.GetAxis("Mouse X") * sensitivity * Time.timeScale, Input.GetAxis("Mouse Y") * sensitivity * Time.timeScale);                 // The mouse increment effect the local rotation of the player and the camera
 
         // The pitch only changes while it stays within 90 degrees up or down; if a step would
         // cross that limit, the whole increment, yaw included, is dropped for that frame.

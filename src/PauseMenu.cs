@@ -25,9 +25,11 @@ public class PauseMenu : MonoBehaviour
 
     public void ReturnToMainMenu()
     {
-        // Unpausing first makes OnDisable relock the cursor; the next scene's GameManager resets
-        // the time scale.
+        // Unpausing first makes OnDisable relock the cursor, so it is freed again for the main
+        // menu's buttons; the next scene's GameManager resets the time scale.
         gameManager.TogglePause();
+        Cursor.lockState = CursorLockMode.None;
+        Cursor.visible = true;
         SceneManager.LoadScene("Main Menu");
     }
 }

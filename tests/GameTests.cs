@@ -108,7 +108,7 @@ public class GameTests
         Assert.NotNull(GameObject.Find("Pause Menu"));
         Assert.EndsWith("paused False | time 1 | cursor Locked", Play("click:ResumeGame"));
         Assert.Null(GameObject.Find("Pause Menu"));
-        Assert.Equal("Main Menu | cursor Locked", Play("p", "click:ReturnToMainMenu"));
+        Assert.Equal("Main Menu | cursor None", Play("p", "click:ReturnToMainMenu"));
     }
 
     [Fact]
