@@ -21,7 +21,7 @@ public class Weapon : MonoBehaviour
 
             if (Input.GetMouseButtonDown(0))
             {
-                GameObject temp_Bullet = Instantiate(bullet, bulletSpawn.position, bulletSpawn.rotation) as GameObject;
+                GameObject temp_Bullet = Instantiate(bullet, bulletSpawn.position, bulletSpawn.rotation);
                 // The bullet prefab needs a Rigidbody or this call will fail.
                 Rigidbody temp_RB = temp_Bullet.GetComponent<Rigidbody>();
 
